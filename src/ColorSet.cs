@@ -1,0 +1,9 @@
+/// <summary>
+/// Holds no data or behavior; all color values live in FullPalette.
+/// </summary>
+public class ColorSet
+{
+    public ColorSet()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace WpfApplication1
+{
+    public partial class App : Application
+    {
+    }
+}

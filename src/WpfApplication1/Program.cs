@@ -1,0 +1,10 @@
+namespace WpfApplication1
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    static class Static_Functions
+    {
+
+    }
+}

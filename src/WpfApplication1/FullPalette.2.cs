@@ -11,7 +11,7 @@ namespace WpfApplication1
     /// animation bytes. Public fields are what XmlSerializer writes and reads, so renaming one
     /// changes the XML element name.
     /// </summary>
-    public class FullPalette
+    public partial class FullPalette
     {
         /// <summary>
         /// Each level row holds 24 values. Entries 0..8 are the BG slots, 9..17 the SP slots, and

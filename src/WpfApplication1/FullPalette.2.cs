@@ -582,7 +582,6 @@ namespace WpfApplication1
                                             "<byte>29</byte>" +
                                             "<byte>32</byte>" +
                                             "<byte>16</byte>" +
-                                            "<byte>23</byte>" +
                                             "<byte>0</byte>" +
                                             "<byte>16</byte>" +
                                             "<byte>32</byte>" +
@@ -645,7 +644,7 @@ namespace WpfApplication1
                                             "<byte>55</byte>" +
                                             "<byte>39</byte>" +
                                             "</palettes>" +
-                                            "<mainBGs>41 41 2 18 6 22 38 14 18 48 27 8</mainBGs>" +
+                                            "<mainBGs>41 41 2 18 6 22 38 15 18 48 27 8</mainBGs>" +
                                             "<animation>53 55 39 55 39 55</animation>" +
                                             "<mario>39 22 48</mario>" +
                                             "<luigi>26 42 48</luigi>" +

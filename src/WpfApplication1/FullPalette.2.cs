@@ -155,7 +155,7 @@ namespace WpfApplication1
             int byteCount = 0;
             if (BankNumber != 0x30)
                 return;
-            for(int p = 0; p<22; p++)
+            for(int p = 0; p<palettes.Length; p++)
             {
                
                 // Bytes are read back to back across rows. byteCount keeps running, so row p+1
@@ -169,7 +169,7 @@ namespace WpfApplication1
                 if (p == 12)
                     byteCount += 9;
             }
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < animation.Length; i++)
             {
                 animation[i] = fileBytes[0x1E575 + i];
                 // The i % 3 index makes the three-byte arrays read the same three bytes on every

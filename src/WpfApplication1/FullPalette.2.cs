@@ -208,7 +208,7 @@ namespace WpfApplication1
                 // Each block is 22 * 15 = 330 bytes further on. Byte 0 of each block is left as it
                 // was, because i starts at 1.
                 int palOffset = 22 * 15 * w;
-                for (int i = 0x1; i < 0x23; i++)
+                for (int i = 0x1; i <= palettes[nx].Length; i++)
                 {
                     fileBytes[palBase + palOffset + i] = (byte)((palettes[nx][i-1]) & 0x3f);
                 }
@@ -217,9 +217,10 @@ namespace WpfApplication1
             World palWld = new World();
             int palOff = 0x1;
             int unInt = 0;
-            // The loop consumes World.order three indices per group, 30 indices in ten groups.
+            // The loop consumes World.order three indices per group, while three level rows remain
+            // before the last row.
             // Each read also moves palOff on to the next level row.
-            while (unInt < 0x1E)
+            while (unInt < 0x1E && palOff + 3 < palettes.Length)
             {
                 uint palworld = 0;
                 // Only bits 4 and 5 of each chosen entry are kept. They are packed into one value
@@ -259,7 +260,7 @@ namespace WpfApplication1
             fileBytes[i2 + 0x1F804 + 8] = (byte)(palettes[AltMainBG][11] & 0x3f);
             fileBytes[i2 + 0x1F804 + 9] = 0x2c; //Variable and Castle Indicator
             fileBytes[i2 + 0x1F804 + 0xc] = 0x00;
-            for (int i = 0; i > 10; i++)
+            for (int i = 0; i < animation.Length; i++)
             {
                 fileBytes[0x1E575 + i] = animation[i];
                 fileBytes[0x1E637 + i % 3] = mario[i % 3];
@@ -276,7 +277,7 @@ namespace WpfApplication1
         /// <summary>
         /// A row index into palettes, used only when injecting.
         /// </summary>
-        public byte AltMainBG = 0x12;
+        public byte AltMainBG = 0x0C;
 
         /// <summary>
         /// Copied as one byte between the image and this field.
@@ -651,7 +652,7 @@ namespace WpfApplication1
                                             "<koopa>26 55 22</koopa>" +
                                             "<fire>39 21 48</fire>" +
                                             "<mystery>0</mystery>" +
-                                            "<AltMainBG>18</AltMainBG>" +
+                                            "<AltMainBG>12</AltMainBG>" +
                                             "</FullPalette>";
 
     }

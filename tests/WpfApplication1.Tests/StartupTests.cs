@@ -15,7 +15,7 @@ namespace WpfApplication1.Tests
             Assert.Equal(41, pal.mainBGs[0]);
             Assert.Equal(6, pal.animation.Length);
             Assert.Equal(new byte[] { 39, 22, 48 }, pal.mario);
-            Assert.Equal(18, pal.AltMainBG);
+            Assert.Equal(12, pal.AltMainBG);
 
             var grid = Window.gridNames();
             for (int i = 0; i < 20; i++)

@@ -364,7 +364,7 @@ namespace SuperPaletteBros.Properties
                                             "<koopa>26 55 22</koopa>" +
                                             "<fire>39 21 48</fire>" +
                                             "<mystery>0</mystery>" +
-                                            "<AltMainBG>18</AltMainBG>" +
+                                            "<AltMainBG>12</AltMainBG>" +
                                             "</FullPalette>";
     }
 }

@@ -224,11 +224,11 @@ namespace WpfApplication1
             {
                 uint palworld = 0;
                 // Only bits 4 and 5 of each chosen entry are kept. They are packed into one value
-                // at three different shifts. An entry of 0x30 adds 0x0C, then 0x03, then 0x00 at
-                // the third shift.
+                // at three different shifts. An entry of 0x30 adds 0x0C, then 0x03, then 0x30
+                // unshifted.
                 palworld = palworld | (byte)((((palettes[palOff++][palWld.order[unInt++]]) & 0x30) >> 2));
                 palworld = palworld | (byte)((((palettes[palOff++][palWld.order[unInt++]]) & 0x30) >> 4));
-                palworld = palworld | (byte)((((palettes[palOff++][palWld.order[unInt++]]) & 0x30) >> 6));
+                palworld = palworld | (byte)(((palettes[palOff++][palWld.order[unInt++]]) & 0x30));
                 // The packed value is written as three bytes, low byte last, with p = 2 taking the
                 // low byte. After each group unInt has already advanced by 3, so the first group
                 // lands at 0x1E667 + 3.

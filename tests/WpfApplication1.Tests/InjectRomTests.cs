@@ -32,6 +32,7 @@ namespace WpfApplication1.Tests
             FullPalette pal = Window.startUp();
             pal.palettes[0][3] = 0x4F;
             pal.mystery = 0x21;
+            pal.palettes[3][7] = 0x30;
             byte[] rom = inject(pal, image());
 
             Assert.Equal(new byte[] { 0x3F, 0x00, 0x41 }, rom[0x1F800..0x1F803]);
@@ -47,7 +48,7 @@ namespace WpfApplication1.Tests
             for (int w = 0; w < 4; w++)
                 for (int i = 0; i < 24; i++)
                     Assert.Equal(pal.palettes[w][i] & 0x3F, rom[palBase + 330 * w + 1 + i]);
-            Assert.Equal(new byte[] { 0, 0, 0x0B, 0, 0, 0x02, 0, 0, 0x09 }, rom[0x1E66A..0x1E673]);
+            Assert.Equal(new byte[] { 0, 0, 0x3B, 0, 0, 0x02, 0, 0, 0x09 }, rom[0x1E66A..0x1E673]);
 
             Assert.Equal(pal.animation, rom[0x1E575..0x1E57B]);
             Assert.Equal(pal.mario, rom[0x1E637..0x1E63A]);

@@ -189,7 +189,7 @@ namespace WpfApplication1
         public void injectFile(String filename)
         {
             byte[] fileBytes = File.ReadAllBytes(filename);
-            if (0x7E8C + 0xE >= fileBytes.Length || fileBytes.Length < 0x1FA11 || fileBytes[0x40010] != 0x4E || fileBytes[0x40102] != 0x55)
+            if (0x7E8C + 0xE >= fileBytes.Length || fileBytes.Length < 0x40103 || fileBytes[0x40010] != 0x4E || fileBytes[0x40102] != 0x55)
                 return;
             // The base is a high byte plus a fixed offset plus 22 * 15 bytes. A stored 0x01 gives
             // 0x100 + 0x845C + 0x14A = 0x86A6.

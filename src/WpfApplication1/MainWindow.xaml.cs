@@ -266,11 +266,22 @@ namespace WpfApplication1
             if (pBrowse.ShowDialog() == true)
             {
                 XmlSerializer dpal = new XmlSerializer(typeof(FullPalette));
-                // The reader is closed only after Deserialize returns. The imported object
-                // replaces the whole current palette, including per-level and global colours.
+                // The reader is closed even when Deserialize throws. The imported object
+                // replaces the whole current palette, including per-level and global colours. A
+                // file that isn't palette XML leaves the current palette as it was.
                 var reader = new System.IO.StreamReader(pBrowse.FileName);
-                currentPalette = (FullPalette)dpal.Deserialize(reader);
-                reader.Close();
+                try
+                {
+                    currentPalette = (FullPalette)dpal.Deserialize(reader);
+                }
+                catch (InvalidOperationException)
+                {
+                    MessageBox.Show("The file is not palette XML.", "Error");
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
             loadIndependents();
             refreshScreen();

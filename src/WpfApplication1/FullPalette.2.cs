@@ -8,8 +8,8 @@ namespace WpfApplication1
 {
     /// <summary>
     /// Holds every editable colour: per-level rows, main backgrounds, character colours and
-    /// animation bytes. Public fields are what XmlSerializer writes and reads, so renaming one
-    /// changes the XML element name.
+    /// animation bytes. ReadXml and WriteXml in FullPalette.cs name an XML element after each
+    /// public field.
     /// </summary>
     public partial class FullPalette
     {
@@ -165,7 +165,7 @@ namespace WpfApplication1
                     palettes[p][i] = fileBytes[palBase + byteCount];
                     byteCount++;
                 }
-                // Nine bytes after row 12 are skipped, so the following rows start further on.
+                // Nine bytes after row 12 are skipped. Row 12 is the last row, so no row reads them.
                 if (p == 12)
                     byteCount += 9;
             }

@@ -150,8 +150,8 @@ namespace WpfApplication1
                 return;
             // The stored byte is a high byte added onto a fixed base. A stored 0x02 gives 0x200 +
             // 0x1F861 = 0x1FA61.
-            int palBase = (int)(fileBytes[0x1F80D]) * 0x100 + 0x1F861;
-            int BankNumber = (int)(fileBytes[0x1F80A]);
+            int palBase = fileBytes[0x1F80D] * 0x100 + 0x1F861;
+            int BankNumber = fileBytes[0x1F80A];
             int byteCount = 0;
             if (BankNumber != 0x30)
                 return;
@@ -202,17 +202,15 @@ namespace WpfApplication1
                 // & 0x3F keeps the low six bits of each value, so 0x4F is written as 0x0F.
                 outputNonWorld[i] = (byte)((palettes[0][i]) & 0x3f);
             }
-            int nx = 0;
             for (int w = 0; w < 4; w++)
             {
                 // Each block is 22 * 15 = 330 bytes further on. Byte 0 of each block is left as it
                 // was, because i starts at 1.
                 int palOffset = 22 * 15 * w;
-                for (int i = 0x1; i <= palettes[nx].Length; i++)
+                for (int i = 0x1; i <= palettes[w].Length; i++)
                 {
-                    fileBytes[palBase + palOffset + i] = (byte)((palettes[nx][i-1]) & 0x3f);
+                    fileBytes[palBase + palOffset + i] = (byte)((palettes[w][i-1]) & 0x3f);
                 }
-                nx++;
             }
             World palWld = new World();
             int palOff = 0x1;

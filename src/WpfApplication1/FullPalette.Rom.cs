@@ -214,25 +214,25 @@ namespace WpfApplication1
             }
             World palWld = new World();
             int palOff = 0x1;
-            int unInt = 0;
+            int orderIndex = 0;
             // The loop consumes World.order three indices per group, while three level rows remain
             // before the last row.
             // Each read also moves palOff on to the next level row.
-            while (unInt < 0x1E && palOff + 3 < palettes.Length)
+            while (orderIndex < palWld.order.Length && palOff + 3 < palettes.Length)
             {
                 uint palworld = 0;
                 // Only bits 4 and 5 of each chosen entry are kept. They are packed into one value
                 // at three different shifts. An entry of 0x30 adds 0x0C, then 0x03, then 0x30
                 // unshifted.
-                palworld = palworld | (byte)((((palettes[palOff++][palWld.order[unInt++]]) & 0x30) >> 2));
-                palworld = palworld | (byte)((((palettes[palOff++][palWld.order[unInt++]]) & 0x30) >> 4));
-                palworld = palworld | (byte)(((palettes[palOff++][palWld.order[unInt++]]) & 0x30));
+                palworld = palworld | (byte)((((palettes[palOff++][palWld.order[orderIndex++]]) & 0x30) >> 2));
+                palworld = palworld | (byte)((((palettes[palOff++][palWld.order[orderIndex++]]) & 0x30) >> 4));
+                palworld = palworld | (byte)(((palettes[palOff++][palWld.order[orderIndex++]]) & 0x30));
                 // The packed value is written as three bytes, low byte last, with p = 2 taking the
-                // low byte. After each group unInt has already advanced by 3, so the first group
-                // lands at 0x1E667 + 3.
+                // low byte. After each group orderIndex has already advanced by 3, so the first
+                // group lands at 0x1E667 + 3.
                 for (int p = 2; p >= 0; p--)
                 {
-                    fileBytes[0x1E667 + (unInt / 3) * 3 + p] = (byte)(palworld & 0xff);
+                    fileBytes[0x1E667 + (orderIndex / 3) * 3 + p] = (byte)(palworld & 0xff);
                     palworld = palworld >> 8;
                 }
             }

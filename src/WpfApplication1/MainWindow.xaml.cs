@@ -47,7 +47,7 @@ namespace WpfApplication1
             // The border brush is captured before the white highlight is applied, so this is the
             // button's unhighlighted look.
             defaultBorder = MainButton.BorderBrush;
-            currentButton.SetValue(Button.BorderBrushProperty,new SolidColorBrush(Color.FromRgb(255,255,255)));
+            currentButton.SetValue(Button.BorderBrushProperty,new SolidColorBrush(Colors.White));
             // Setting the index raises SelectionChanged, which runs refreshScreen. This is what
             // first fills the level slots.
             LevelSelecter.SelectedIndex = 0;
@@ -70,7 +70,7 @@ namespace WpfApplication1
             var source = (Button)sender;
             currentButton.BorderBrush = defaultBorder;
             currentButton = source;
-            currentButton.SetValue(Button.BorderBrushProperty, new SolidColorBrush(Color.FromRgb(255, 255, 255)));
+            currentButton.SetValue(Button.BorderBrushProperty, new SolidColorBrush(Colors.White));
         }
 
         /// <summary>
